@@ -151,10 +151,14 @@ namespace UnityEngine {
 
 		static Drawn Draw(string kind, Rect position, string text, GUIStyle style) {
 			Rect r = new Rect(position.x + group.x, position.y + group.y, position.width, position.height);
-			bool shown = r.x <= group.x + group.width && r.x + r.width >= group.x && r.y <= group.y + group.height && r.y + r.height >= group.y;
+			bool shown = Overlaps(r, group) && Overlaps(r, new Rect(0, 0, Screen.width, Screen.height));
 			Drawn d = new Drawn { kind = kind, text = text, rect = r, background = style == null ? null : style.normal.background, shown = shown };
 			drawn.Add(d);
 			return d;
+		}
+
+		static bool Overlaps(Rect a, Rect b) {
+			return a.x <= b.x + b.width && a.x + a.width >= b.x && a.y <= b.y + b.height && a.y + a.height >= b.y;
 		}
 	}
 }
