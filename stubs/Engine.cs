@@ -12,7 +12,7 @@ namespace UnityEngine {
 		public static Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		public static List<GameObject> objects = new List<GameObject>();
 		public static string level;
-		public static string next;
+		internal static string next;
 		public static bool quit;
 		public static Vector2? click;
 		internal static HashSet<GameObject> doomed = new HashSet<GameObject>();

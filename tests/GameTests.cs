@@ -400,28 +400,28 @@ public class GameTests {
 		Assert.Equal(-100, At("jimen2").z - At("jimen").z, 3);
 	}
 
-	[Fact]
-	public void EachLevelDrawsFromItsOwnNumberOfPatterns() {
+	// Plays 100 seconds with lives to spare and gives the names of all that was in the level.
+	static HashSet<string> Watch() {
 		HashSet<string> seen = new HashSet<string>();
-		StartRound();
 		gameController.flyNum = 1000;
 		for (int i = 0; i < 5000; i++) {
 			Engine.Frame();
 			seen.UnionWith(Engine.objects.Select(o => o.name));
 		}
+		return seen;
+	}
+
+	[Fact]
+	public void EachLevelDrawsFromItsOwnNumberOfPatterns() {
+		StartRound();
+		HashSet<string> seen = Watch();
 		Assert.Contains("cube5(Clone)", seen);
 		Assert.DoesNotContain("cube6(Clone)", seen);
 
-		seen.Clear();
 		PlayerPrefs.SetInt("flymanNowpart", 5);
 		Engine.Load("Main");
 		Do("wait 0.1");
 		Click("PUSH START");
-		gameController.flyNum = 1000;
-		for (int i = 0; i < 5000; i++) {
-			Engine.Frame();
-			seen.UnionWith(Engine.objects.Select(o => o.name));
-		}
-		Assert.Contains("cube9(Clone)", seen);
+		Assert.Contains("cube9(Clone)", Watch());
 	}
 }
