@@ -109,7 +109,8 @@ namespace UnityEngine {
 
 	public static class GUI {
 		public static List<Drawn> drawn = new List<Drawn>();
-		static Rect group = new Rect(0, 0, Screen.width, Screen.height);
+		static Rect screen = new Rect(0, 0, Screen.width, Screen.height);
+		static Rect group = screen;
 
 		public class Drawn {
 			public string kind;
@@ -146,12 +147,12 @@ namespace UnityEngine {
 			group = position;
 		}
 		public static void EndGroup() {
-			group = new Rect(0, 0, Screen.width, Screen.height);
+			group = screen;
 		}
 
 		static Drawn Draw(string kind, Rect position, string text, GUIStyle style) {
 			Rect r = new Rect(position.x + group.x, position.y + group.y, position.width, position.height);
-			bool shown = Overlaps(r, group) && Overlaps(r, new Rect(0, 0, Screen.width, Screen.height));
+			bool shown = Overlaps(r, group) && Overlaps(r, screen);
 			Drawn d = new Drawn { kind = kind, text = text, rect = r, background = style == null ? null : style.normal.background, shown = shown };
 			drawn.Add(d);
 			return d;
