@@ -198,8 +198,8 @@ namespace UnityEngine {
 
 		// axis is of length 1 wherever it is called.
 		public static Quaternion AngleAxis(float angle, Vector3 axis) {
-			float half = angle * (float)Math.PI / 360;
-			return new Quaternion(axis.x * Mathf.Sin(half), axis.y * Mathf.Sin(half), axis.z * Mathf.Sin(half), (float)Math.Cos(half));
+			float half = angle * (float)Math.PI / 360, sin = Mathf.Sin(half);
+			return new Quaternion(axis.x * sin, axis.y * sin, axis.z * sin, (float)Math.Cos(half));
 		}
 		// Turns about z, then x, then y, as the engine does.
 		public static Quaternion Euler(float x, float y, float z) {
@@ -315,7 +315,7 @@ namespace UnityEngine {
 		public static void Load(string path) {
 			file = path;
 			if (File.Exists(path))
-				foreach (string line in File.ReadAllLines(path)) prefs[line.Split('\t')[0]] = line.Split('\t')[1];
+				foreach (string[] pair in File.ReadAllLines(path).Select(line => line.Split('\t'))) prefs[pair[0]] = pair[1];
 		}
 		public static int GetInt(string key) {
 			return prefs.ContainsKey(key) ? int.Parse(prefs[key]) : 0;
