@@ -48,6 +48,9 @@ namespace UnityEngine {
 					behaviour.started = true;
 					Call(behaviour, "Start");
 				}
+			foreach (GameObject o in objects)
+				if (o.rigidbody != null) o.transform.position = o.transform.position + o.rigidbody.velocity * Time.deltaTime;
+			Collide();
 			foreach (MonoBehaviour behaviour in behaviours)
 				if (!doomed.Contains(behaviour.gameObject)) Call(behaviour, "Update");
 			foreach (Routine routine in routines.ToList())
@@ -55,9 +58,6 @@ namespace UnityEngine {
 					routines.Remove(routine);
 					Resume(routine.owner, routine.steps);
 				}
-			foreach (GameObject o in objects)
-				if (o.rigidbody != null) o.transform.position = o.transform.position + o.rigidbody.velocity * Time.deltaTime;
-			Collide();
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour behaviour in behaviours)
 				if (!doomed.Contains(behaviour.gameObject)) Call(behaviour, "OnGUI");

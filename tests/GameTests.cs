@@ -281,9 +281,11 @@ public class GameTests {
 		Assert.True(Shows("-1 Cube"));
 		Sounded("sound SEflydown play");
 		Assert.Equal(0, Count("cube1(Clone)"));
-		Meet(Obstacles().starPf);
+		UnityEngine.Object.Instantiate(Obstacles().starPf, new Vector3(0, 3, 6), Quaternion.identity);
+		for (int i = 0; i < 5 && gameController.flymanStar == 0; i++) Engine.Frame();
 		Sounded("sound SEstarman play");
 		Assert.True(Shows("10"));
+		Assert.False(Shows("11"));
 		Meet(Obstacles().cube1Pf);
 		Assert.Equal(2, gameController.flyNum);
 		Assert.Equal(0, Count("cube1(Clone)"));
