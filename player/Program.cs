@@ -75,10 +75,11 @@ public static class Program {
 
 	static void Look() {
 		Console.WriteLine(Engine.level + " at " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s, camera "
-			+ string.Join(" ", Engine.objects.Where(o => o.camera != null && o.camera.enabled).Select(o => o.name)));
+			+ string.Join(" ", Engine.objects.Where(o => o.camera != null && o.camera.enabled).Select(o => o.name + " " + o.transform.position)));
 		foreach (GUI.Drawn drawn in GUI.drawn) Console.WriteLine(drawn);
 		foreach (GameObject o in Engine.objects)
-			if (o.renderer != null && o.renderer.enabled) Console.WriteLine(o.name + " " + o.transform.position);
+			if (o.renderer != null && o.renderer.enabled)
+				Console.WriteLine(o.name + " " + o.transform.position + (o.transform.rotation.Equals(Quaternion.identity) ? "" : " " + o.transform.rotation));
 	}
 
 	static GameObject Make(string name, params Type[] parts) {

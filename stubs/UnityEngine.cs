@@ -216,6 +216,9 @@ namespace UnityEngine {
 			Quaternion turned = q * new Quaternion(v.x, v.y, v.z, 0) * new Quaternion(-q.x, -q.y, -q.z, q.w);
 			return new Vector3(turned.x, turned.y, turned.z);
 		}
+		public override string ToString() {
+			return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", x, y, z, w);
+		}
 	}
 
 	public struct Rect {
