@@ -251,7 +251,7 @@ public class gameController : MonoBehaviour
                 }
             }
 
-            if (flyNum == 0)
+            if (flyNum < 1)
             {
                 gameOn = 2;
             }

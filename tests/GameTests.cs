@@ -316,7 +316,9 @@ public class GameTests {
 		Assert.True(Shows("PUSH START"));
 		Assert.True(Shows("Score : 0"));
 		Click("PUSH START");
-		gameController.flyNum = 0;
+		gameController.flyNum = 1;
+		// Two cubes that touch the flyer in one frame take more than its last life.
+		for (int i = 0; i < 2; i++) UnityEngine.Object.Instantiate(Obstacles().cube1Pf, new Vector3(0, 3, 6), Quaternion.identity);
 		Do("wait 2.1");
 		Click("BACK MENU");
 		Do("wait 0.1");
