@@ -36,7 +36,7 @@ public class MenuController : MonoBehaviour
 	
 	int musicOnOff;
 	
-	float px;
+	float titleX;
 	
 	/// <summary>
 	/// Stage of the title bounce animation, 0 to 6.
@@ -44,32 +44,31 @@ public class MenuController : MonoBehaviour
 	int ban = 0;
 	
 	public virtual void Start () {
-		float scaleX = Screen.height/480.0f;
-		labelStyle.fontSize = (int)(88*scaleX);
-		labelStyle1.fontSize = (int)(88*scaleX);
-		labelStyle2.fontSize = (int)(33*scaleX);
-		labelStyle3.fontSize = (int)(33*scaleX);
-		labelStyle5.fontSize = (int)(30*scaleX);
-		labelStyle6.fontSize = (int)(333*scaleX);
-		labelStyle10.fontSize = (int)(22*scaleX);
-		labelStyle12.fontSize = (int)(26*scaleX);
+		float scale = Screen.height/480.0f;
+		labelStyle.fontSize = (int)(88*scale);
+		labelStyle1.fontSize = (int)(88*scale);
+		labelStyle2.fontSize = (int)(33*scale);
+		labelStyle3.fontSize = (int)(33*scale);
+		labelStyle5.fontSize = (int)(30*scale);
+		labelStyle6.fontSize = (int)(333*scale);
+		labelStyle10.fontSize = (int)(22*scale);
+		labelStyle12.fontSize = (int)(26*scale);
 		
-		string sa = PlayerPrefs.GetString("flymanHighscore");
+		string highscorestr = PlayerPrefs.GetString("flymanHighscore");
 		// First run: store five zero scores, "0/0/0/0/0", one per difficulty.
-		if(sa==string.Empty||sa==null)
+		if(highscorestr==string.Empty||highscorestr==null)
 		{
-			sa = string.Empty + 0;
+			highscorestr = string.Empty + 0;
 			for(int i=0; i<4; i++)
-				sa = sa + "/" + 0;
-			PlayerPrefs.SetString("flymanHighscore", sa);
+				highscorestr = highscorestr + "/" + 0;
+			PlayerPrefs.SetString("flymanHighscore", highscorestr);
 		}
 		
 		// OnGUI reads indexes 0 to 4, so the stored string must keep five '/'-separated integers;
 		// int.Parse throws on anything else.
-		string[] splitf = sa.Split ( new char[1] {'/'});
-		for( int i=0; i < splitf.Length; i++){
-			int Maxback = int.Parse( splitf[i] );
-			highscoreAL.Add(Maxback);
+		string[] highscorestrs = highscorestr.Split ( new char[1] {'/'});
+		for( int i=0; i < highscorestrs.Length; i++){
+			highscoreAL.Add(int.Parse( highscorestrs[i] ));
 		}
 		
 		// flymanNowpart holds the last level played, 1 to 5, while panels are 0 to 4; 0 means
@@ -112,58 +111,55 @@ public class MenuController : MonoBehaviour
 		// Title animation: slide off left to -800, jump to 800, slide in to -50, then bounce with
 		// shrinking swings (+40, -30, +20, -10) before snapping to 0.
 		if(ban==0){
-			px -= 500 * Time.deltaTime;
-			if(px<-800){
-				px = 800;
+			titleX -= 500 * Time.deltaTime;
+			if(titleX<-800){
+				titleX = 800;
 				ban = 1;
 			}
 		}
 		if(ban==1){
-			px -= 500 * Time.deltaTime;
-			if(px<-50){
+			titleX -= 500 * Time.deltaTime;
+			if(titleX<-50){
 				ban = 2;
 			}
 		}
 		if(ban==2){
-			px += 200 * Time.deltaTime;
-			if(px>40){
+			titleX += 200 * Time.deltaTime;
+			if(titleX>40){
 				ban = 3;
 			}
 		}
 		if(ban==3){
-			px -= 100 * Time.deltaTime;
-			if(px<-30){
+			titleX -= 100 * Time.deltaTime;
+			if(titleX<-30){
 				ban = 4;
 			}
 		}
 		if(ban==4){
-			px += 50 * Time.deltaTime;
-			if(px>20){
+			titleX += 50 * Time.deltaTime;
+			if(titleX>20){
 				ban = 5;
 			}
 		}
 		if(ban==5){
-			px -= 10 * Time.deltaTime;
-			if(px<-10){
+			titleX -= 10 * Time.deltaTime;
+			if(titleX<-10){
 				ban = 6;
 			}
 		}
 		if(ban==6){
 			// Returning to stage 0 restarts the whole slide and bounce, so the title loops.
-			px = 0;
+			titleX = 0;
 			ban = 0;
 		}
 	}
 	public virtual void OnGUI(){
-		// The local px below hides the title offset field, so the field is reached as this.px.
-		bool Boo = true;
-		
 		int px = Screen.width;
 		int py = Screen.height;
 		
 		// Drawn twice, 3 pixels apart, so the first pass acts as a shadow under the second.
-		GUI.Label(new Rect(px/2+3+this.px, 3,0,0), "Flying Cube Racing (3D)", labelStyle1);
-		GUI.Label(new Rect(px/2+this.px, 0,0,0), "Flying Cube Racing (3D)", labelStyle);
+		GUI.Label(new Rect(px/2+3+titleX, 3,0,0), "Flying Cube Racing (3D)", labelStyle1);
+		GUI.Label(new Rect(px/2+titleX, 0,0,0), "Flying Cube Racing (3D)", labelStyle);
 		
 		
 		int HighscorePart0 = (int)highscoreAL[0];
@@ -295,7 +291,7 @@ public class MenuController : MonoBehaviour
 		if((Application.platform == RuntimePlatform.Android) && Input.GetKey(KeyCode.Escape)){
 			finishOk = true;
 		}
-		if(finishOk==Boo){
+		if(finishOk){
 			GUI.Box(new Rect(px/4,2*py/10,px/2,5*py/8), string.Empty, labelStyle11);
 			GUI.Label(new Rect(px/2,3.5f*py/10,0,0), "Really. Exit?", labelStyle12);
 			// YES and NO are blank buttons with their labels drawn on top separately.
