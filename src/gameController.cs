@@ -164,18 +164,17 @@ public class gameController : MonoBehaviour
         this.cS2 = 0;
         this.damyJimenOn = false;
 
-        float x = default(float);
         // Fonts are scaled to a 480-pixel-high design; on a 960-high screen the score label is
         // 43*2 = 86.
-        x = ((Screen.height) / 480.0f);
-        this.labelStyle.fontSize = (int)(43 * (x));
-        this.labelStyle2.fontSize = (int)(33 * (x));
-        this.labelStyle3.fontSize = (int)(55 * (x));
-        this.labelStyle4.fontSize = (int)(45 * (x));
-        this.labelStyle6.fontSize = (int)(77 * (x));
+        float scale = Screen.height / 480.0f;
+        this.labelStyle.fontSize = (int)(43 * scale);
+        this.labelStyle2.fontSize = (int)(33 * scale);
+        this.labelStyle3.fontSize = (int)(55 * scale);
+        this.labelStyle4.fontSize = (int)(45 * scale);
+        this.labelStyle6.fontSize = (int)(77 * scale);
         this.MainCame.camera.enabled = false;
         this.SabCame.camera.enabled = true;
-        this.musicOnOff = (int)(PlayerPrefs.GetInt("flymanMusic"));
+        this.musicOnOff = PlayerPrefs.GetInt("flymanMusic");
         if (this.musicOnOff == 0 || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.musicOnOff, null))
         {
             GameObject.Find("backMusic").SendMessage("musicON");
@@ -189,7 +188,6 @@ public class gameController : MonoBehaviour
 
     public virtual void Update()
     {
-        bool x = true;
         // The extra ground pieces show only on the title and game-over screens and are removed
         // once play starts.
         if (gameOn == 0 || gameOn == 3)
@@ -201,7 +199,7 @@ public class gameController : MonoBehaviour
             }
         }
 
-        if (gameOn == 1 && this.damyJimenOn == x)
+        if (gameOn == 1 && this.damyJimenOn)
         {
             this.DamyJimenOff();
             this.damyJimenOn = false;
@@ -318,13 +316,12 @@ public class gameController : MonoBehaviour
     {
         GameObject jimen = GameObject.Find("jimen");
         float jimenZ = jimen.transform.position.z;
-        int j = default(int);
+        int j;
         // Fills ten 100-unit slots around the main ground, from z-500 to z+500, skipping slot 5
         // (the ground itself) and slot 6 or 4, where the piece that follows the ground sits in
         // front or behind.
         if (((-50 < jimenZ) && (jimenZ < 50))) { j = 6; } else { j = 4; }
-        int i = default(int);
-        for (i = 0; i < 11; i++) {
+        for (int i = 0; i < 11; i++) {
             if (((i != 5) && (i != j))) {
                 UnityEngine.Object.Instantiate(this.jimenPf, new Vector3(0f, 0f, ((jimenZ - 500) + (100 * i))), transform.rotation);
             }
@@ -422,13 +419,11 @@ public class gameController : MonoBehaviour
         // Bests are stored as one "/"-joined string, one value per stage; stage n is index n-1, so
         // nowpart must be 1 or more and within the stored count.
         string highscorestr = PlayerPrefs.GetString("flymanHighscore");
-        string[] highscorestrs = highscorestr.Split(new char[]{"/"[0]});
+        string[] highscorestrs = highscorestr.Split(new char[]{'/'});
         this.highscoreAL.Clear();
         for (int i = 0; i < highscorestrs.Length; i++)
         {
-            string highscorestr2 = highscorestrs[i];
-            int highscorenum = UnityBuiltins.parseInt(highscorestr2);
-            this.highscoreAL.Add(highscorenum);
+            this.highscoreAL.Add(UnityBuiltins.parseInt(highscorestrs[i]));
         }
 
         nowpart = PlayerPrefs.GetInt("flymanNowpart");
@@ -437,16 +432,13 @@ public class gameController : MonoBehaviour
         {
             ArrayList tempAL = new ArrayList();
             this.highscore = this.score;
-            int i;
-            int j;
             // Rebuilds the list with only the current stage's entry replaced, then joins it back
             // with "/".
-            for (i = 0; i < this.highscoreAL.Count; i++)
+            for (int i = 0; i < this.highscoreAL.Count; i++)
             {
                 if (i != nowpart - 1)
                 {
-                    j = RuntimeServices.UnboxInt32(this.highscoreAL[i]);
-                    tempAL.Add(j);
+                    tempAL.Add(RuntimeServices.UnboxInt32(this.highscoreAL[i]));
                 }
                 else
                 {
@@ -455,14 +447,12 @@ public class gameController : MonoBehaviour
             }
 
             this.highscoreAL.Clear();
-            int k;
-            for (k = 0; k < tempAL.Count; k++)
+            for (int k = 0; k < tempAL.Count; k++)
             {
                 this.highscoreAL.Add(tempAL[k]);
             }
 
-            string scstr = null;
-            scstr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.highscoreAL[0]);
+            string scstr = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.highscoreAL[0]);
             for (int l = 1; l < this.highscoreAL.Count; l++)
             {
                 scstr = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(scstr, "/"), this.highscoreAL[l]);
