@@ -92,7 +92,7 @@ public class gameController : MonoBehaviour
         // Runs first so nowpart is loaded from PlayerPrefs before speed and timing are chosen.
         // With score still from the last round a new best may be saved here too.
         HighscoreCheck();
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         if (nowpart == 1)
         {
             speed = 15;

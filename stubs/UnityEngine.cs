@@ -264,6 +264,10 @@ namespace UnityEngine {
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
 	public static class Application {
