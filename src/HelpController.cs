@@ -33,12 +33,12 @@ public class HelpController : MonoBehaviour {
 	public virtual void Start () {
 		// Font sizes scale with screen height against a 480-pixel base; at 960 pixels high the 50
 		// becomes 100.
-		float scaleX = Screen.height/480.0f;
+		float scale = Screen.height/480.0f;
 		labelStyle.normal.background = null;
 
-		labelStyle1.fontSize = (int)(50*scaleX);
-		labelStyle2.fontSize = (int)(33*scaleX);
-		labelStyle3.fontSize = (int)(48*scaleX);
+		labelStyle1.fontSize = (int)(50*scale);
+		labelStyle2.fontSize = (int)(33*scale);
+		labelStyle3.fontSize = (int)(48*scale);
 
 		// An unset key reads as 0, so music defaults to on.
 		musicOnOff = PlayerPrefs.GetInt("flymanMusic");
