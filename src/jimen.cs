@@ -17,9 +17,8 @@ public class jimen : MonoBehaviour
     {
         if (gameController.gameOn == 1 || gameController.gameOn == 2)
         {
-            float newZ = this.transform.position.z - gameController.speed * Time.deltaTime;
             Vector3 position = this.transform.position;
-            position.z = newZ;
+            position.z -= gameController.speed * Time.deltaTime;
             this.transform.position = position;
             // Wrapping from below -50 to 150 keeps a 200-unit cycle, matching the two 100-unit
             // pieces that follow it.

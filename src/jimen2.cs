@@ -24,17 +24,15 @@ public class jimen2 : MonoBehaviour
         {
             if (this.JimenObj.transform.position.z < 50)
             {
-                float frontZ = this.JimenObj.transform.position.z + 100;
                 position = this.transform.position;
-                position.z = frontZ;
+                position.z = this.JimenObj.transform.position.z + 100;
                 this.transform.position = position;
                 return;
             }
         }
 
-        float backZ = this.JimenObj.transform.position.z - 100;
         position = this.transform.position;
-        position.z = backZ;
+        position.z = this.JimenObj.transform.position.z - 100;
         this.transform.position = position;
     }
 }

@@ -14,9 +14,8 @@ public class jimenD : MonoBehaviour
 
     public virtual void Update()
     {
-        float newZ = this.transform.position.z - 15 * Time.deltaTime;
         Vector3 position = this.transform.position;
-        position.z = newZ;
+        position.z -= 15 * Time.deltaTime;
         this.transform.position = position;
         // Same 200-unit wrap as the game ground, from below -50 to 150.
         if (this.transform.position.z < -50)

@@ -19,9 +19,8 @@ public class jimenSab : MonoBehaviour
     public virtual void Update()
     {
         // Taken from the ground each frame, so it needs no scroll logic of its own.
-        float newZ = this.JimenObj.transform.position.z - 50;
         Vector3 position = this.transform.position;
-        position.z = newZ;
+        position.z = this.JimenObj.transform.position.z - 50;
         this.transform.position = position;
     }
 }

@@ -19,9 +19,8 @@ public class jimenSab2 : MonoBehaviour
     public virtual void Update()
     {
         // Read every frame, so it also jumps when the ground wraps.
-        float newZ = this.JimenObj.transform.position.z + 50;
         Vector3 position = this.transform.position;
-        position.z = newZ;
+        position.z = this.JimenObj.transform.position.z + 50;
         this.transform.position = position;
     }
 }

@@ -14,9 +14,8 @@ public class jyouge : MonoBehaviour
 
     public virtual void Update()
     {
-        float newY = 3 + Mathf.Sin(Time.time * 1.5f) * 2;
         Vector3 position = this.transform.position;
-        position.y = newY;
+        position.y = 3 + Mathf.Sin(Time.time * 1.5f) * 2;
         this.transform.position = position;
     }
 }

@@ -21,19 +21,16 @@ public class mainCamera : MonoBehaviour
     {
         // The quaternion z component is divided directly; this only approximates a third of the
         // angle while tilts are small.
-        float tilt = (this.FlyMan.transform.rotation.z) / 3;
         Quaternion rotation = this.transform.rotation;
-        rotation.z = tilt;
+        rotation.z = this.FlyMan.transform.rotation.z / 3;
         this.transform.rotation = rotation;
         if (gameController.viewMode == 1)
         {
-            float followX = this.FlyMan.transform.position.x;
             Vector3 position = this.transform.position;
-            position.x = followX;
+            position.x = this.FlyMan.transform.position.x;
             this.transform.position = position;
-            float followY = (this.FlyMan.transform.position.y) + 1.5f;
             position = this.transform.position;
-            position.y = followY;
+            position.y = this.FlyMan.transform.position.y + 1.5f;
             this.transform.position = position;
         }
     }
