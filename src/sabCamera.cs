@@ -14,14 +14,6 @@ public class sabCamera : MonoBehaviour
 
     public virtual void Update()
     {
-        this.transform.RotateAround(new Vector3(
-        0f, 
-        3f, 
-        2f
-    ), new Vector3(
-        0f, 
-        1f, 
-        0f
-    ), 30f * Time.deltaTime);
+        this.transform.RotateAround(new Vector3(0f, 3f, 2f), Vector3.up, 30f * Time.deltaTime);
     }
 }
