@@ -287,7 +287,7 @@ public class gameController : MonoBehaviour
 
             if (!this.bakuhaOn)
             {
-                this.StartCoroutine_Auto(this.Bakuha());
+                this.StartCoroutine(this.Bakuha());
                 this.bakuhaOn = true;
             }
         }

@@ -85,9 +85,9 @@ namespace UnityEngine {
 		internal bool started;
 
 		public void StartCoroutine(string methodName) {
-			StartCoroutine_Auto((IEnumerator)Engine.Call(this, methodName));
+			StartCoroutine((IEnumerator)Engine.Call(this, methodName));
 		}
-		public void StartCoroutine_Auto(IEnumerator routine) {
+		public void StartCoroutine(IEnumerator routine) {
 			Engine.Resume(this, routine);
 		}
 	}
