@@ -10,11 +10,11 @@ using UnityEngine;
 public class flyingManD : MonoBehaviour
 {
     
-    private Vector3 accel = default(Vector3);
+    private Vector3 accel;
 
-    private float sa = 0;
+    private float sa;
 
-    private float dz = 0;
+    private float dz;
 
     public virtual void Start()
     {
