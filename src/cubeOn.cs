@@ -116,9 +116,9 @@ public class cubeOn : MonoBehaviour {
 						Instantiate(cube3Pf,new Vector3(shu3zuex2+3,shu3zuey2,100),transform.rotation);
 					
 						// The coin goes above one of the two cubes, chosen with equal odds.
-						int shu3zuex3=Random.Range(0,2);
-						if(shu3zuex3==0)Instantiate(coinPf,new Vector3(shu3zuex2-3,shu3zuey2+2,100),transform.rotation);
-						if(shu3zuex3==1)Instantiate(coinPf,new Vector3(shu3zuex2+3,shu3zuey2+2,100),transform.rotation);
+						int coinSide=Random.Range(0,2);
+						if(coinSide==0)Instantiate(coinPf,new Vector3(shu3zuex2-3,shu3zuey2+2,100),transform.rotation);
+						if(coinSide==1)Instantiate(coinPf,new Vector3(shu3zuex2+3,shu3zuey2+2,100),transform.rotation);
 					}
 			
 			
@@ -126,15 +126,15 @@ public class cubeOn : MonoBehaviour {
 			
 			if(shuffle==3){//4
 			
-				int shu4zuex=Random.Range(0,2);
-				if(shu4zuex==0){
+				int side=Random.Range(0,2);
+				if(side==0){
 					// The two branches place cube4 on opposite sides at different heights. The
 					// coin stays at x 0 in both.
 					Instantiate(cube4Pf,new Vector3(-4,2.25f,100),transform.rotation);
 					Instantiate(coinPf,new Vector3(0,2.25f,100),transform.rotation);
 				}
 				
-				if(shu4zuex==1){
+				if(side==1){
 					Instantiate(cube4Pf,new Vector3(+4,3,100),transform.rotation);
 					Instantiate(coinPf,new Vector3(0,2.25f,100),transform.rotation);
 				}
